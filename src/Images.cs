@@ -1,0 +1,28 @@
+using UnityEngine;
+using System.Collections;
+
+public class Images : MonoBehaviour {
+
+	private static Hashtable imageCache = new Hashtable();
+
+	public static Texture2D getTexture (IMAGE_TYPE IMAGE_ID) {
+
+		// A missing key and a stored null both read as null, so a failed load is retried on every
+		// call.
+		if (imageCache[IMAGE_ID] == null) {
+			if (imageCache.ContainsKey (IMAGE_ID)) {
+				imageCache[IMAGE_ID] =  Resources.Load ("TEXTURES/" + IMAGE_ID) as Texture2D;
+			} else {
+				imageCache.Add(IMAGE_ID, Resources.Load ("TEXTURES/" + IMAGE_ID) as Texture2D);
+			}
+		}
+		return imageCache[IMAGE_ID] as Texture2D;
+	}
+
+	public static void ReleaseAllImages () {
+		if (imageCache.Count > 0) {
+			imageCache.Clear();
+			Resources.UnloadUnusedAssets();
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace LitJson
+{
+	/// <summary>
+	/// Any parameterless method or lambda returning an IJsonWrapper fits this type.
+	/// </summary>
+	public delegate IJsonWrapper WrapperFactory ();
+}

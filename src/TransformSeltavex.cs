@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Start and Update are empty, so this component does nothing each frame.
+/// </summary>
+public class TransformSeltavex : MonoBehaviour {
+
+	void Start () {
+	}
+	
+	void Update () {
+	}
+
+}
