@@ -113,19 +113,19 @@ public class EnemyFightingController1 : MonoBehaviour
         clipName = "idle";
         speed = 1.2f;
         isReadyToAttack = true;
-        myTransform.LookAt(SeltavexKumarFightingController1.SharedInstance.myTransform.position);
+        myTransform.LookAt(SeltavexKumarFightingController.SharedInstance.myTransform.position);
         break;
 
       case ENEMY_STATES.RUN:
         _currentState = run;
         clipName = "running";
-        myTransform.LookAt(SeltavexKumarFightingController1.SharedInstance.myTransform.position);
+        myTransform.LookAt(SeltavexKumarFightingController.SharedInstance.myTransform.position);
         break;
 
       case ENEMY_STATES.WALK:
         _currentState = walk;
         clipName = "walk";
-        myTransform.LookAt(SeltavexKumarFightingController1.SharedInstance.myTransform.position);
+        myTransform.LookAt(SeltavexKumarFightingController.SharedInstance.myTransform.position);
         break;
 
       case ENEMY_STATES.HURT:
@@ -141,10 +141,9 @@ public class EnemyFightingController1 : MonoBehaviour
         {
           currentHealth = 0;
           barlength = 0;
-          // This recursive call runs the DEATH case and plays its clip, but control then returns
-          // here and falls through to the outer Play, which plays clipName again; clipName is now
-          // "death", so the death clip is replayed from the start at this case's speed.
+          // The DEATH case plays its own clip, so this one plays none.
           setCurrentStateTo(ENEMY_STATES.DEATH);
+          return;
         }
         speed = 2.5f;
         break;
@@ -160,6 +159,7 @@ public class EnemyFightingController1 : MonoBehaviour
           currentHealth = 0;
           barlength = 0;
           setCurrentStateTo(ENEMY_STATES.DEATH);
+          return;
         }
         break;
 
@@ -174,6 +174,7 @@ public class EnemyFightingController1 : MonoBehaviour
           currentHealth = 0;
           barlength = 0;
           setCurrentStateTo(ENEMY_STATES.DEATH);
+          return;
         }
         break;
 
@@ -213,6 +214,7 @@ public class EnemyFightingController1 : MonoBehaviour
           currentHealth = 0;
           barlength = 0;
           setCurrentStateTo(ENEMY_STATES.DEATH);
+          return;
         }
         speed = 1.0f;
         break;
@@ -241,6 +243,15 @@ public class EnemyFightingController1 : MonoBehaviour
 
   void idle()
   {
+    if (isPlayerInViewRange() && !isPlayerInHitRange())
+    {
+      setCurrentStateTo(ENEMY_STATES.RUN);
+    }
+    else if (isPlayerInHitRange() && isReadyToAttack && Time.time - attackStartTime >= attackWaitTime)
+    {
+      attack();
+      attackStartTime = Time.time;
+    }
   }
 
   public void attack()
@@ -452,7 +463,8 @@ public class EnemyFightingController1 : MonoBehaviour
 
   bool isPlayerInHitRange()
   {
-    return false;
+    return Vector3.Distance(myTransform.position,
+      SeltavexKumarFightingController.SharedInstance.myTransform.position) <= attackDistance;
   }
 
   bool isPlayerInViewRange()

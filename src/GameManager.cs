@@ -430,6 +430,7 @@ public class GameManager : MonoBehaviour
                 MySound.playSound(SOUND_CLIP.BUTTON_CLICK, transform,   false);
                 IronSourceIntegration.SharedInstance.ShowInterstitialButtonClicked();
                 GameStates.SetCurrent_State_TO(GAME_STATE.PAUSEMENU);
+                callonce=false;
 					
             }
 
@@ -546,13 +547,12 @@ public class GameManager : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Enters LOADING before requesting the scene, so the loading art covers the switch. The scene
-	/// loaded is always "InGame".
+	/// Enters LOADING before requesting the scene, so the loading art covers the switch.
 	/// </summary>
 	public void loadLevel(string levelName)
 	{
 		GameStates.SetCurrent_State_TO(GAME_STATE.LOADING);
-		Application.LoadLevel("InGame");
+		Application.LoadLevel(levelName);
 	}
 	IEnumerator loadingDelay(float waitSec, string levelName)
 	{
@@ -759,6 +759,7 @@ public class GameManager : MonoBehaviour
                 isGamePaused=false;
 			    MySound.playSound(SOUND_CLIP.BUTTON_CLICK, transform,   false);
 				GameStates.SetCurrent_State_TO(GAME_STATE.INGAME);
+				callonce=false;
 			
 		}
 		if(gui.Button(LeanTweenManager.SharedInstance.btnRect[30].rect.x , LeanTweenManager.SharedInstance.btnRect[30].rect.y, 367 , 54, IMAGE_TYPE.BTN_MAINMENU_NORMAL, IMAGE_TYPE.BTN_MAINMENU_ACTIVE, false,null,"",true))
@@ -770,6 +771,7 @@ public class GameManager : MonoBehaviour
 			Application.LoadLevel("MainMenu");
 			MySound.playSound(SOUND_CLIP.BUTTON_CLICK, transform,   false);
 			GameStates.SetCurrent_State_TO(GAME_STATE.MAIN_MENU);
+			callonce=false;
 		}
 		// Settings and Help are opened with PAUSEMENU as previousState, so their Back buttons
 		// return here.
@@ -779,6 +781,7 @@ public class GameManager : MonoBehaviour
 			IronSourceIntegration.SharedInstance.ShowInterstitialButtonClicked();
 			MySound.playSound(SOUND_CLIP.BUTTON_CLICK, transform,   false);
 			GameStates.SetCurrent_State_TO(GAME_STATE.SETTINGS);
+			callonce=false;
 		}
 		if(gui.Button(LeanTweenManager.SharedInstance.btnRect[32].rect.x , LeanTweenManager.SharedInstance.btnRect[32].rect.y, 367 , 59, IMAGE_TYPE.BTN_HELP_NORMAL, IMAGE_TYPE.BTN_HELP_ACTIVE, false,null,"",true))
 		{
@@ -786,12 +789,13 @@ public class GameManager : MonoBehaviour
 			IronSourceIntegration.SharedInstance.ShowInterstitialButtonClicked();
 			MySound.playSound(SOUND_CLIP.BUTTON_CLICK, transform,   false);
 			GameStates.SetCurrent_State_TO(GAME_STATE.HELP);
+			callonce=false;
 		}
 		
 		gui.DrawTexture(LeanTweenManager.SharedInstance.btnRect[24].rect.x , LeanTweenManager.SharedInstance.btnRect[24].rect.y, 159 , 96, IMAGE_TYPE.TEXT_SMALLLOGO);
 	}
 	/// <summary>
-	/// Quit confirmation. "No" has no action, so the dialog stays until Quit.
+	/// Quit confirmation. "No" returns to the previous screen.
 	/// </summary>
 	void Exit()
 	{
@@ -811,6 +815,9 @@ public class GameManager : MonoBehaviour
 		}
 		if(gui.Button(LeanTweenManager.SharedInstance.btnRect[35].rect.x , LeanTweenManager.SharedInstance.btnRect[35].rect.y, 152 , 59, IMAGE_TYPE.BTN_NO_NORMAL, IMAGE_TYPE.BTN_NO_ACTIVE, false,null,"",true))
 		{
+			GameStates.SetCurrent_State_TO(GameStates.previousState);
+			callonce=false;
+			MySound.playSound(SOUND_CLIP.BUTTON_CLICK, transform,   false);
 		}
 	}
 	void Credits()

@@ -31,10 +31,9 @@ public class InGameController : MonoBehaviour {
 		GameManager.SharedInstance.totalpowerups = 5;
 	}
 	public void instatiateTheEnemy(){
-		// The count rises before the check, so a quota of 20 lets only calls 1 to 19 spawn; a
-		// spawn skipped past EndPoint still uses a count.
-		enemycount ++;
+		// A spawn skipped past EndPoint still uses a count.
 		if(enemycount < totalenemycount){
+			enemycount ++;
 			int newrand = 0;
 			// Quota 25 means Level3 or Level4: enemies 80 to 89 units ahead instead of 100 to 109.
 			if(totalenemycount ==25){

@@ -23,9 +23,9 @@ public class RunningEnemy : MonoBehaviour {
 		
 		// The counter is shared by every enemy, so every second enemy spawned gets the second
 		// texture.
-		GarbeDexController.SharedInstance.lastTextUsed += 1;
-		if(GarbeDexController.SharedInstance.lastTextUsed % 2 == 0)
-			transform.GetChild(1).GetChild(0).GetComponent<Renderer>().material.mainTexture = GarbeDexController.SharedInstance.enemy2Texture;
+		SeltavexKumarFightingController.SharedInstance.lastTextUsed += 1;
+		if(SeltavexKumarFightingController.SharedInstance.lastTextUsed % 2 == 0)
+			transform.GetChild(1).GetChild(0).GetComponent<Renderer>().material.mainTexture = SeltavexKumarFightingController.SharedInstance.enemy2Texture;
 
 
 		// This overrides the inspector value. At 0.2 units per frame, a 2-unit lane change takes
@@ -93,7 +93,7 @@ public class RunningEnemy : MonoBehaviour {
 
 	public void FallingFront()
 	{
-		if(transform.position.z - GarbeDexController.SharedInstance.transform.position.z < -10)
+		if(transform.position.z - SeltavexKumarFightingController.SharedInstance.transform.position.z < -10)
 			GameObject.Destroy(gameObject);
 
 	}
@@ -116,24 +116,24 @@ public class RunningEnemy : MonoBehaviour {
 				if(currentLane == 0)
 				{
 					currentLane =1;
-					XpositionToMove = GarbeDexController.SharedInstance.middleLane.transform.position.x;
+					XpositionToMove = SeltavexKumarFightingController.SharedInstance.middleLane.transform.position.x;
 					setCurrentStateTo(ENEMY_STATES.MOVERIGHT);
 				}
 				else if (currentLane == 1)
 				{
 					currentLane =2;
-					XpositionToMove = GarbeDexController.SharedInstance.laneLeft.transform.position.x;
+					XpositionToMove = SeltavexKumarFightingController.SharedInstance.laneLeft.transform.position.x;
 					setCurrentStateTo(ENEMY_STATES.MOVERIGHT);
 				}
 				else if (currentLane == 2)
 				{
 					currentLane =1;
-					XpositionToMove = GarbeDexController.SharedInstance.middleLane.transform.position.x;
+					XpositionToMove = SeltavexKumarFightingController.SharedInstance.middleLane.transform.position.x;
 					setCurrentStateTo(ENEMY_STATES.MOVELEFT);
 				}
 			}
 		}
-		float distance = Vector3.Distance(transform.position, GarbeDexController.SharedInstance.transform.position);
+		float distance = Vector3.Distance(transform.position, SeltavexKumarFightingController.SharedInstance.transform.position);
 		// callonce makes the enemy punch only once in its lifetime. Later approaches within range
 		// do nothing.
 		if(distance < 8.0f && !callonce)
@@ -143,12 +143,12 @@ public class RunningEnemy : MonoBehaviour {
 		}
 
 		// The enemy is destroyed once it is more than 10 units behind the player on z.
-		if(transform.position.z - GarbeDexController.SharedInstance.transform.position.z < -10)
+		if(transform.position.z - SeltavexKumarFightingController.SharedInstance.transform.position.z < -10)
 			GameObject.Destroy(gameObject);
 	}
 	public void Idle()
 	{
-		float distance = Vector3.Distance(transform.position, GarbeDexController.SharedInstance.transform.position);
+		float distance = Vector3.Distance(transform.position, SeltavexKumarFightingController.SharedInstance.transform.position);
 		
 		if(distance < 10.0f && !callonce)
 		{
@@ -159,7 +159,7 @@ public class RunningEnemy : MonoBehaviour {
 	public void Walk()
 	{
 		transform.Translate(transform.forward*.1f,Space.Self);
-		float distance = Vector3.Distance(transform.position, GarbeDexController.SharedInstance.transform.position);
+		float distance = Vector3.Distance(transform.position, SeltavexKumarFightingController.SharedInstance.transform.position);
 		
 		if(distance < 10.0f && !callonce)
 		{

@@ -115,25 +115,25 @@ public class UserInput : MonoBehaviour
 			// begins.
 			IsSwiping = false;
 			tapCount = 0;
-			SeltavexWeltaraController.SharedInstance.touchUp=true;
+			SeltavexKumarFightingController.SharedInstance.touchUp=true;
 		}
 		else if ((angle > 135 + factor) && (angle <= 225+factor))
 		{
 			IsSwiping = false;
 			tapCount = 0;
-			SeltavexWeltaraController.SharedInstance.touchDown=true;
+			SeltavexKumarFightingController.SharedInstance.touchDown=true;
 		}
 		else if ((angle > 45 + factor) && (angle <= 135+factor))
 		{
 			IsSwiping = false;
 			tapCount = 0;
-			SeltavexWeltaraController.SharedInstance.touchRight=true;
+			SeltavexKumarFightingController.SharedInstance.touchRight=true;
 		}
 		else if ((angle > 225 + factor) && (angle <= 315+factor))
 		{
 			IsSwiping = false;
 			tapCount = 0;
-			SeltavexWeltaraController.SharedInstance.touchLeft=true;
+			SeltavexKumarFightingController.SharedInstance.touchLeft=true;
 		}
 	}
 	
