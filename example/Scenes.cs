@@ -44,9 +44,9 @@ static class Scenes
 		SeltavexKumarFightingController controller = player.AddComponent<SeltavexKumarFightingController> ();
 		controller.playerAnimation = Animate (player, "idle 1 loop", "running 0.8 loop", "jump 0.8", "sliding 0.8", "punch 0.3", "block 0.5", "hurthead 0.5", "hurtback 0.5", "death 1");
 		player.AddComponent<CharacterController> ();
-		controller.laneLeft = Make ("LaneLeft", new Vector3 (2f, 0f, 0f));
+		controller.laneLeft = Make ("LaneLeft", new Vector3 (-2f, 0f, 0f));
 		controller.middleLane = Make ("MiddleLane", Vector3.zero);
-		controller.laneRight = Make ("LaneRight", new Vector3 (-2f, 0f, 0f));
+		controller.laneRight = Make ("LaneRight", new Vector3 (2f, 0f, 0f));
 		controller.enemy2Texture = new Texture2D (1, 1) { name = "enemy2" };
 		GameObject camera = Make ("Main Camera", new Vector3 (0f, 3f, -6f));
 		camera.AddComponent<Camera> ();

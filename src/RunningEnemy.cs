@@ -122,7 +122,7 @@ public class RunningEnemy : MonoBehaviour {
 				else if (currentLane == 1)
 				{
 					currentLane =2;
-					XpositionToMove = SeltavexKumarFightingController.SharedInstance.laneLeft.transform.position.x;
+					XpositionToMove = SeltavexKumarFightingController.SharedInstance.laneRight.transform.position.x;
 					setCurrentStateTo(ENEMY_STATES.MOVERIGHT);
 				}
 				else if (currentLane == 2)

@@ -136,9 +136,9 @@ public class RunnerTests : Play
 	{
 		LoadLevel (1);
 		Run ("swipe left", "frames 20", "swipe left", "frames 20");
-		Assert.Equal (2f, Player.transform.position.x, 3);
-		Run ("swipe right", "frames 20", "swipe right", "frames 20", "swipe right", "frames 20");
 		Assert.Equal (-2f, Player.transform.position.x, 3);
+		Run ("swipe right", "frames 20", "swipe right", "frames 20", "swipe right", "frames 20");
+		Assert.Equal (2f, Player.transform.position.x, 3);
 		Run ("swipe up");
 		Assert.Equal (AKSHAYSTATES.JUMP, Player.currentState);
 		Run ("frames 50", "swipe down");

@@ -193,6 +193,17 @@ public class ScreenTests : Play
 	}
 
 	[Fact]
+	public void GrenadeTweensShowAndHideTheirRects ()
+	{
+		Run ("frames 90");
+		LeanTweenManager.SharedInstance.LeanTweens ("SHOW_GRENADE");
+		Run ("frames 20");
+		Assert.Equal (470f, LeanTweenManager.SharedInstance.btnRect[23].rect.y);
+		LeanTweenManager.SharedInstance.LeanTweens ("HIDE_GRENADE");
+		Run ("frames 20");
+	}
+
+	[Fact]
 	public void SpritesAreStretchedToTheCameraViewAfterTheFirstFrame ()
 	{
 		Transform background = ((SpriteStretch)Object.FindObjectOfType (typeof (SpriteStretch))).transform;
