@@ -17,12 +17,12 @@ public class GUIManager : MonoBehaviour
 
   void PopUp_Exit()
   {
-    gui.DrawTexture(0f, 0f, 960, 640, IMAGE_TYPE.TEX_BLACK);
+    gui.DrawTexture(0f, 0f, BasicResolution.customWidth, BasicResolution.customHeight, IMAGE_TYPE.TEX_BLACK);
 
-    gui.DrawTexture(0f, 0f, 960, 640,
+    gui.DrawTexture(0f, 0f, BasicResolution.customWidth, BasicResolution.customHeight,
       IMAGE_TYPE.TEX_BLACK);
 
-    gui.DrawTexture(0f, 0f, 960, 640,
+    gui.DrawTexture(0f, 0f, BasicResolution.customWidth, BasicResolution.customHeight,
       IMAGE_TYPE.TEXT_PAUSE_POPUP);
 
     // All coordinates are in the 960 by 640 design space that setGUIScale maps to the screen.

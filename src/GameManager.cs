@@ -162,7 +162,7 @@ public class GameManager : MonoBehaviour
 	public void purchasePopup()
 	{
 		Time.timeScale=0f;
-		gui.DrawTexture(0, 0, 960 , 640 , IMAGE_TYPE.TEX_BLACK);
+		gui.DrawTexture(0, 0, BasicResolution.customWidth , BasicResolution.customHeight , IMAGE_TYPE.TEX_BLACK);
 		gui.DrawTexture (83 , 101, 748 , 63 , IMAGE_TYPE.TEXT_STORE);
 		gui.DrawTexture(178, 264, 274, 31, IMAGE_TYPE.TEXT_05_POWERUPS);
 		gui.DrawTexture (178 , 379, 274, 31, IMAGE_TYPE.TEXT_10_POWERUPS);
@@ -292,22 +292,22 @@ public class GameManager : MonoBehaviour
 	}
 	void Splash()
 	{
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEXT_SPLASH2);
+        gui.DrawTexture(0, 0, BasicResolution.customWidth, BasicResolution.customHeight, IMAGE_TYPE.TEXT_SPLASH2);
     }
 	void Splash1()
 	{
-		gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEXT_SPLASH);
+		gui.DrawTexture(0, 0, BasicResolution.customWidth, BasicResolution.customHeight, IMAGE_TYPE.TEXT_SPLASH);
 	}
     void Logo1()
     {
     }
     void StoryBoard()
 	{
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEXT_STORY);          
+        gui.DrawTexture(0, 0, BasicResolution.customWidth, BasicResolution.customHeight, IMAGE_TYPE.TEXT_STORY);          
     }
     void AfterSplash()
     {
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEXT_HELP);
+        gui.DrawTexture(0, 0, BasicResolution.customWidth, BasicResolution.customHeight, IMAGE_TYPE.TEXT_HELP);
 
         if (gui.Button(870,574, 64 , 64, IMAGE_TYPE.BTN_RESUME_NORMAL, IMAGE_TYPE.BTN_RESUME_ACTIVE, false,null,"",true))
         {
@@ -323,7 +323,7 @@ public class GameManager : MonoBehaviour
 	void Toss()
 	{
         
-        gui.DrawTexture(0 , 0, 960 , 640 , IMAGE_TYPE.TEXT_MAINMENU);
+        gui.DrawTexture(0 , 0, BasicResolution.customWidth , BasicResolution.customHeight , IMAGE_TYPE.TEXT_MAINMENU);
         gui.DrawTexture(239 , 230 , 468 , 145 , IMAGE_TYPE.TEXT_TITLE);
         
         if (!tossObject.activeSelf) 
@@ -362,7 +362,7 @@ public class GameManager : MonoBehaviour
         // overlay.
         if (helponce)
         {
-            gui.DrawTexture(0, 0, 960 , 640 , IMAGE_TYPE.TEX_BLACK);
+            gui.DrawTexture(0, 0, BasicResolution.customWidth , BasicResolution.customHeight , IMAGE_TYPE.TEX_BLACK);
             gui.DrawTexture(120 , 127 , 700 , 496 ,  IMAGE_TYPE.TEXT_HELP1);
             if(gui.Button(766,120, 67 , 67, IMAGE_TYPE.BTN_CLOSE_NORMAL, IMAGE_TYPE.BTN_CLOSE_ACTIVE, false,null,"",true) || SharedInstance.isBackKeyPressed)
             {
@@ -450,7 +450,7 @@ public class GameManager : MonoBehaviour
 			LeanTweenManager.SharedInstance.LeanTweens("MAINMENU");
 		}
       
-        gui.DrawTexture(0 , 0 , 960 , 640 , IMAGE_TYPE.TEXT_MAINMENU);
+        gui.DrawTexture(0 , 0 , BasicResolution.customWidth , BasicResolution.customHeight , IMAGE_TYPE.TEXT_MAINMENU);
         gui.DrawTexture(116 , 87 , 796 , 529 , IMAGE_TYPE.TEXT_CHARACTERS);
         gui.DrawTexture(LeanTweenManager.SharedInstance.btnRect[6].rect.x , LeanTweenManager.SharedInstance.btnRect[6].rect.y, 490 , 583 , IMAGE_TYPE.TEXT_SELTAVEX2);
         gui.DrawTexture(LeanTweenManager.SharedInstance.btnRect[4].rect.x, LeanTweenManager.SharedInstance.btnRect[4].rect.y , 462 , 285 , IMAGE_TYPE.TEXT_TITLE);
@@ -493,7 +493,7 @@ public class GameManager : MonoBehaviour
 			callonce=true;
 			LeanTweenManager.SharedInstance.LeanTweens("HELP");
 		}
-        gui.DrawTexture(0 , 0 , 960 , 640 , IMAGE_TYPE.TEXT_MAINMENU);
+        gui.DrawTexture(0 , 0 , BasicResolution.customWidth , BasicResolution.customHeight , IMAGE_TYPE.TEXT_MAINMENU);
 
         gui.DrawTexture(LeanTweenManager.SharedInstance.btnRect[24].rect.x , LeanTweenManager.SharedInstance.btnRect[24].rect.y, 159 , 96, IMAGE_TYPE.TEXT_SMALLLOGO);
         gui.DrawTexture(LeanTweenManager.SharedInstance.btnRect[10].rect.x , LeanTweenManager.SharedInstance.btnRect[10].rect.y, 474 , 57,  IMAGE_TYPE.TEXT_HELP);
@@ -518,8 +518,8 @@ public class GameManager : MonoBehaviour
 			callonce=true;
 		}
 		Time.timeScale=0f;
-		gui.DrawTexture(0 , 0 , 960 , 640 , IMAGE_TYPE.TEXT_MAINMENU);
-		gui.DrawTexture(0 , 0 , 960 , 640 , IMAGE_TYPE.TEXT_LOADING);
+		gui.DrawTexture(0 , 0 , BasicResolution.customWidth , BasicResolution.customHeight , IMAGE_TYPE.TEXT_MAINMENU);
+		gui.DrawTexture(0 , 0 , BasicResolution.customWidth , BasicResolution.customHeight , IMAGE_TYPE.TEXT_LOADING);
 
 
 		if (loadingTime<60) 
@@ -577,8 +577,8 @@ public class GameManager : MonoBehaviour
 			IronSourceIntegration.SharedInstance.ShowInterstitialButtonClicked();
 			LeanTweenManager.SharedInstance.LeanTweens("LEVELSELECTION");
 		}
-        gui.DrawTexture(0 , 0 , 960 , 640 , IMAGE_TYPE.TEXT_MAINMENU);
-        gui.DrawTexture(0 , 0 , 960 , 640 , IMAGE_TYPE.TEXT_PAUSE_POPUP);
+        gui.DrawTexture(0 , 0 , BasicResolution.customWidth , BasicResolution.customHeight , IMAGE_TYPE.TEXT_MAINMENU);
+        gui.DrawTexture(0 , 0 , BasicResolution.customWidth , BasicResolution.customHeight , IMAGE_TYPE.TEXT_PAUSE_POPUP);
         gui.DrawTexture(LeanTweenManager.SharedInstance.btnRect[15].rect.x, LeanTweenManager.SharedInstance.btnRect[15].rect.y, 474 , 57 , IMAGE_TYPE.TEXT_LEVELSELECTION_TITLE);
         if(gui.Button(LeanTweenManager.SharedInstance.btnRect[13].rect.x , LeanTweenManager.SharedInstance.btnRect[13].rect.y, 192 , 346 , IMAGE_TYPE.BTN_16CARDS_NORMAL, IMAGE_TYPE.BTN_16CARDS_ACTIVE, false,null,"",true))
 		{
@@ -675,9 +675,9 @@ public class GameManager : MonoBehaviour
 			callonce=true;
 			LeanTweenManager.SharedInstance.LeanTweens("SETTINGS");
 		}
-        gui.DrawTexture(0 , 0 , 960 , 640 , IMAGE_TYPE.TEXT_MAINMENU);
-		gui.DrawTexture(0 , 0 , 960 , 640 , IMAGE_TYPE.TEX_BLACK);
-		gui.DrawTexture(0 , 0 , 960 , 640 , IMAGE_TYPE.TEXT_PAUSE_POPUP);
+        gui.DrawTexture(0 , 0 , BasicResolution.customWidth , BasicResolution.customHeight , IMAGE_TYPE.TEXT_MAINMENU);
+		gui.DrawTexture(0 , 0 , BasicResolution.customWidth , BasicResolution.customHeight , IMAGE_TYPE.TEX_BLACK);
+		gui.DrawTexture(0 , 0 , BasicResolution.customWidth , BasicResolution.customHeight , IMAGE_TYPE.TEXT_PAUSE_POPUP);
 		gui.DrawTexture(220 , 153 , 504 , 337 , IMAGE_TYPE.TEXT_POPUP1);
 		gui.DrawTexture(LeanTweenManager.SharedInstance.btnRect[28].rect.x, LeanTweenManager.SharedInstance.btnRect[28].rect.y , 474 , 57 , IMAGE_TYPE.TEXT_TITLE_SETTING);
 		gui.DrawTexture(416 , 322, 104 , 44,  IMAGE_TYPE.TEXT_MUSICTEXT);
@@ -744,10 +744,10 @@ public class GameManager : MonoBehaviour
 			
 			LeanTweenManager.SharedInstance.LeanTweens("PAUSEMENU");
 		}
-		gui.DrawTexture(0 , 0 , 960 , 640 , IMAGE_TYPE.TEX_BLACK);
-		gui.DrawTexture(0 , 0 , 960 , 640 , IMAGE_TYPE.TEX_BLACK);
-		gui.DrawTexture(0 , 0 , 960 , 640 , IMAGE_TYPE.TEX_BLACK);
-		gui.DrawTexture(0 , 0 , 960 , 640 , IMAGE_TYPE.TEXT_PAUSE_POPUP);
+		gui.DrawTexture(0 , 0 , BasicResolution.customWidth , BasicResolution.customHeight , IMAGE_TYPE.TEX_BLACK);
+		gui.DrawTexture(0 , 0 , BasicResolution.customWidth , BasicResolution.customHeight , IMAGE_TYPE.TEX_BLACK);
+		gui.DrawTexture(0 , 0 , BasicResolution.customWidth , BasicResolution.customHeight , IMAGE_TYPE.TEX_BLACK);
+		gui.DrawTexture(0 , 0 , BasicResolution.customWidth , BasicResolution.customHeight , IMAGE_TYPE.TEXT_PAUSE_POPUP);
 		gui.DrawTexture(220 , 153 , 504 , 337 , IMAGE_TYPE.TEXT_POPUP1);
 		gui.DrawTexture(LeanTweenManager.SharedInstance.btnRect[28].rect.x , LeanTweenManager.SharedInstance.btnRect[28].rect.y, 474 , 57 , IMAGE_TYPE.TEXT_PAUSEPOPUP);
 		
@@ -805,7 +805,7 @@ public class GameManager : MonoBehaviour
 			callonce=true;
 			LeanTweenManager.SharedInstance.LeanTweens("EXIT");
 		}
-		gui.DrawTexture(0 , 0 , 960 , 640 , IMAGE_TYPE.TEXT_PAUSE_POPUP);
+		gui.DrawTexture(0 , 0 , BasicResolution.customWidth , BasicResolution.customHeight , IMAGE_TYPE.TEXT_PAUSE_POPUP);
 		gui.DrawTexture(LeanTweenManager.SharedInstance.btnRect[33].rect.x , LeanTweenManager.SharedInstance.btnRect[33].rect.y, 474 , 57 , IMAGE_TYPE.TEXT_EXT_TITLE);
 		gui.DrawTexture(225 , 197 , 501 , 188 , IMAGE_TYPE.TEXT_EXITPOPUP);
 
@@ -827,7 +827,7 @@ public class GameManager : MonoBehaviour
 			callonce=true;
 			LeanTweenManager.SharedInstance.LeanTweens("CREDITS");
 		}
-        gui.DrawTexture(0 , 0 , 960 , 640 , IMAGE_TYPE.TEXT_MAINMENU);
+        gui.DrawTexture(0 , 0 , BasicResolution.customWidth , BasicResolution.customHeight , IMAGE_TYPE.TEXT_MAINMENU);
         gui.DrawTexture(171 , 39 , 646 , 63 , IMAGE_TYPE.TEXT_CREDITSTEXT);
 
         gui.DrawTexture(350 , 143 , 266 , 475 , IMAGE_TYPE.TEXT_QUADAREX);
@@ -859,10 +859,10 @@ public class GameManager : MonoBehaviour
 			IronSourceIntegration.SharedInstance.ShowInterstitialButtonClicked();
 
 		}
-		gui.DrawTexture(0 , 0 , 960 , 640 , IMAGE_TYPE.TEX_BLACK);
-		gui.DrawTexture(0 , 0 , 960 , 640 , IMAGE_TYPE.TEX_BLACK);
-		gui.DrawTexture(0 , 0 , 960 , 640 , IMAGE_TYPE.TEX_BLACK);
-		gui.DrawTexture(0 , 0 , 960 , 640 , IMAGE_TYPE.TEXT_PAUSE_POPUP);
+		gui.DrawTexture(0 , 0 , BasicResolution.customWidth , BasicResolution.customHeight , IMAGE_TYPE.TEX_BLACK);
+		gui.DrawTexture(0 , 0 , BasicResolution.customWidth , BasicResolution.customHeight , IMAGE_TYPE.TEX_BLACK);
+		gui.DrawTexture(0 , 0 , BasicResolution.customWidth , BasicResolution.customHeight , IMAGE_TYPE.TEX_BLACK);
+		gui.DrawTexture(0 , 0 , BasicResolution.customWidth , BasicResolution.customHeight , IMAGE_TYPE.TEXT_PAUSE_POPUP);
 		// The win art is chosen by selectedLevelNo. Values outside 1 to 4 show only the YOU WIN
 		// banner.
 		if (isYouWin)
