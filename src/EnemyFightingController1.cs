@@ -300,7 +300,7 @@ public class EnemyFightingController1 : MonoBehaviour
 
   void run()
   {
-    characterController.Move(myTransform.forward * Time.deltaTime * (float)runSpeed);
+    characterController.Move(myTransform.forward * Time.deltaTime * runSpeed);
     if (isPlayerInHitRange())
     {
       setCurrentStateTo(ENEMY_STATES.IDLE);
@@ -395,8 +395,6 @@ public class EnemyFightingController1 : MonoBehaviour
 
   void Kick()
   {
-    float finished = getHowMuchAnimTimefinished(clipName);
-
     if (!currentplayer_animation.IsPlaying(clipName))
     {
     }
@@ -442,8 +440,6 @@ public class EnemyFightingController1 : MonoBehaviour
 
   void doublepunch()
   {
-    float finished = getHowMuchAnimTimefinished(clipName);
-
     if (!currentplayer_animation.IsPlaying(clipName))
     {
     }
@@ -451,7 +447,6 @@ public class EnemyFightingController1 : MonoBehaviour
 
   void Death()
   {
-    float finished = getHowMuchAnimTimefinished(clipName);
     if (!currentplayer_animation.IsPlaying(clipName))
     {
       // The controller is switched off only after the death clip ends, so the body stops colliding

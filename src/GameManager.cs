@@ -951,7 +951,6 @@ public class GameManager : MonoBehaviour
 		int highscore=PlayerPrefs.GetInt("highscore");
 		if (highscore<score) 
 		{
-			highscore=score;
 			PlayerPrefs.SetInt("highscore",score);
 		}
 	}

@@ -93,7 +93,6 @@ public class UserInput : MonoBehaviour
 		// pixels.
 		if(Screen.dpi!=0)sensitivity/=Screen.dpi/150;
 		float deadZone=33*sensitivity;
-		float maxDistance=(16+72)*sensitivity;
 		
 		float distance = Vector2.Distance(touchPoint,LastSwipePoint);
 		if (distance < deadZone) return;
