@@ -224,7 +224,7 @@ public class EnemyFightingController1 : MonoBehaviour
         this.GetComponent<AudioSource>().PlayOneShot(hitsound);
         // The object is destroyed five seconds after death, so the death clip and sound must
         // finish within that time.
-        StartCoroutine(destroyafterfewminutes());
+        StartCoroutine(destroyafterfewseconds());
         clipName = "death";
         isEnemyDead = true;
         speed = 1.5f;
@@ -387,7 +387,7 @@ public class EnemyFightingController1 : MonoBehaviour
     }
   }
 
-  IEnumerator destroyafterfewminutes()
+  IEnumerator destroyafterfewseconds()
   {
     yield return new WaitForSeconds(5f);
     Destroy(gameObject);

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class GUIManager : MonoBehaviour
 {
-  #region PRIVATE_ANIMATION_VARIABLES
+  #region PRIVATE_MEMBER_VARIABLES
 
   bool exitpopupflag = false;
 

@@ -30,24 +30,24 @@ public class SpriteStretch : MonoBehaviour {
     // Example: orthographicSize 5 on a 960x640 screen gives 10 world units high and 15 wide.
     float worldScreenWidth = worldScreenHeight / Screen.height * Screen.width;
  
-    float xWidth = worldScreenWidth / sprite.sprite.bounds.size.x;
+    float xScale = worldScreenWidth / sprite.sprite.bounds.size.x;
     // The offset adds to the scale factor, not to world units.
-    xWidth += offset.x;
+    xScale += offset.x;
      
-    float yWidth = worldScreenHeight / sprite.sprite.bounds.size.y;
-    yWidth += offset.y;
+    float yScale = worldScreenHeight / sprite.sprite.bounds.size.y;
+    yScale += offset.y;
  
     switch(stretchDirection){
 		case Stretch.Horizontal:
-			_thisTransform.localScale = new Vector3(xWidth, _thisTransform.localScale.y, _thisTransform.localScale.z);
+			_thisTransform.localScale = new Vector3(xScale, _thisTransform.localScale.y, _thisTransform.localScale.z);
 			break;
 		
 		case Stretch.Vertical:
-			_thisTransform.localScale = new Vector3(_thisTransform.localScale.x, yWidth, _thisTransform.localScale.z);
+			_thisTransform.localScale = new Vector3(_thisTransform.localScale.x, yScale, _thisTransform.localScale.z);
 			break;
 		
 		case Stretch.Both:
-			_thisTransform.localScale = new Vector3(xWidth, yWidth, _thisTransform.localScale.z);
+			_thisTransform.localScale = new Vector3(xScale, yScale, _thisTransform.localScale.z);
 			break;
 	}
   }

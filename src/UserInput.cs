@@ -151,9 +151,9 @@ public class UserInput : MonoBehaviour
 
 	public Vector2 GetTouchPosition()
 	{
-		Vector2 Xvalue = Vector2.zero;
+		Vector2 touchPosition = Vector2.zero;
 		// Returns zero when nothing touches the screen.
-		if(Input.touchCount>0) Xvalue = Input.touches[0].position;
-		return Xvalue;
+		if(Input.touchCount>0) touchPosition = Input.touches[0].position;
+		return touchPosition;
 	}
 }
