@@ -47,7 +47,7 @@ public class LeanTweenManager : MonoBehaviour {
 		btnRect[6]=new LTRect(1000,190,563,63);
 		btnRect[7]=new LTRect(365,800,225,392);
 		btnRect[8]=new LTRect(1000,189,225,392);
-		btnRect[9]=new LTRect(-1000,189,225,392);//MENUSELECT
+		btnRect[9]=new LTRect(-1000,189,225,392);
 		btnRect[10]=new LTRect(247,-100,474,57);
 		btnRect[11]=new LTRect(294,-500,192,346);
 		btnRect[12]=new LTRect(480,1000,192,346);
@@ -74,12 +74,12 @@ public class LeanTweenManager : MonoBehaviour {
 		btnRect[33]=new LTRect(248,-500,474,57);
 		btnRect[34]=new LTRect(-500,385,152,59);
 		btnRect[35]=new LTRect(1000,385,152,59);
-		btnRect[36]=new LTRect(226,800,503,337);//Create Profile
-		btnRect[37]=new LTRect(362,800,242,59);//CP Play Arcade
-		btnRect[38]=new LTRect(362,800,242,59);//CP Wrestler Iq
-		btnRect[39]=new LTRect(25,-300,903,255);//CP Info
-		btnRect[40]=new LTRect(25,-300,903,255);//CP Info text 
-		btnRect[41]=new LTRect(1100,118,260,381);//CP Background 
+		btnRect[36]=new LTRect(226,800,503,337);
+		btnRect[37]=new LTRect(362,800,242,59);
+		btnRect[38]=new LTRect(362,800,242,59);
+		btnRect[39]=new LTRect(25,-300,903,255);
+		btnRect[40]=new LTRect(25,-300,903,255);
+		btnRect[41]=new LTRect(1100,118,260,381);
 
 		switch (currentState) {
 		case "GAMEDECISION":
