@@ -258,7 +258,7 @@ public class GameManager : MonoBehaviour
 		GameStates.RegisterStates(GAME_STATE.MAIN_MENU, MainMenu);
 		GameStates.RegisterStates(GAME_STATE.STORYBOARD, StoryBoard);
 		GameStates.RegisterStates(GAME_STATE.AFTERSPLASH, AfterSplash);
-		GameStates.RegisterStates(GAME_STATE.HELP, Help1);
+		GameStates.RegisterStates(GAME_STATE.HELP, Help);
 
 		GameStates.RegisterStates(GAME_STATE.TOSS, Toss);
 		GameStates.RegisterStates(GAME_STATE.INGAME, InGame);
@@ -486,7 +486,7 @@ public class GameManager : MonoBehaviour
 	/// Help is reachable from the main menu and from pause; Back returns to whichever state was
 	/// previous.
 	/// </summary>
-	void Help1()
+	void Help()
 	{
 		if (!callonce) 
 		{
